@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public partial class controlHub : MonoBehaviour {
+    /// <summary>
+    /// Toggles SwitchCamera; each call flips it, so two calls restore it.
+    /// </summary>
+    public void SwitchCameraView() {
+        if (SwitchCamera) {
+            SwitchCamera = false;
+        } else {
+            SwitchCamera = true;
+        }
+    }
+}
