@@ -32,14 +32,14 @@ public class AudioManager : MonoBehaviour
         {
             for (int i = 0; i < audioSourcesArr.Length; i++)
             {
-                audioSourcesArr[i].mute = false;
+                audioSourcesArr[i].mute = true;
             }
         }
         else
         {
             for (int i = 0; i < audioSourcesArr.Length; i++)
             {
-                audioSourcesArr[i].mute = true;
+                audioSourcesArr[i].mute = false;
             }
         }
     }
