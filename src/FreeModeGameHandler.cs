@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class FreeModeGameHandler : MonoBehaviour
@@ -42,7 +41,7 @@ public class FreeModeGameHandler : MonoBehaviour
         // Re-enables the collected checkpoints after the delay.
         for (int i = 0; i < transform.childCount; i++)
         {
-            if (my_checPoints[i].gameObject.activeInHierarchy.Equals(false))
+            if (!my_checPoints[i].gameObject.activeInHierarchy)
                 my_checPoints[i].gameObject.SetActive(true);
         }
     }
