@@ -23,8 +23,7 @@ public class bl_RandomBot : MonoBehaviour
         NavMeshHit h;
         // Snaps the random point to a navmesh position within 75 units.
         NavMesh.SamplePosition(randPos, out h, 75, 1);
-        Vector3 finalPos = h.position;
-        Agent.SetDestination(finalPos);
+        Agent.SetDestination(h.position);
     }
 
     NavMeshAgent Agent
